@@ -40,7 +40,7 @@ namespace UnityEngine
 		public static Vector3 ClampMagnitude(Vector3 v, float max) => v.magnitude > max ? v.normalized * max : v;
 		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
-		public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
+		public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
 	}
 
 	public struct Quaternion
@@ -104,7 +104,7 @@ namespace UnityEngine
 		static float Deg(double radians)
 		{
 			double d = Math.Round(radians * 180 / Math.PI, 4) % 360;
-			return (float)(d < 0 ? d + 360 : d);
+			return (float)(d < 0 ? d + 360 : d + 0.0);
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
