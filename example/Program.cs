@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,6 +11,7 @@ using UnityEngine.UI;
 public static class Program
 {
 	static bool mouseHeld;
+	static int frames;
 
 	public static void Main(string[] args)
 	{
@@ -20,16 +22,23 @@ public static class Program
 		Engine.AddScene("levelfree", Scenes.Level);
 		Application.LoadLevel("TigerSelection");
 		Engine.Step();
-		Engine.Step();
 		string line;
 		while ((line = Console.ReadLine()) != null) Execute(line.Trim());
+		if (frames == 0) Step();
+	}
+
+	/// <summary>One frame; saved ints and the seed given before the first one are there when the scene starts.</summary>
+	static void Step()
+	{
+		frames++;
+		Engine.Step();
 	}
 
 	static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
-	static void Run(int frames)
+	static void Run(int count)
 	{
-		for (int i = 0; i < frames; i++) Engine.Step();
+		for (int i = 0; i < count; i++) Step();
 	}
 
 	static void Execute(string line)
@@ -37,6 +46,7 @@ public static class Program
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return;
 		string rest = line.Substring(words[0].Length).Trim();
+		if (frames == 0 && !"pref seed show prefs".Split(' ').Contains(words[0])) Step();
 		switch (words[0])
 		{
 			case "frames": Run(int.Parse(rest)); return;
@@ -61,7 +71,7 @@ public static class Program
 			case "key":
 				KeyCode key = Key(rest);
 				Input.SetKey(key, true);
-				Engine.Step();
+				Step();
 				Input.SetKey(key, false);
 				return;
 			case "hold": Input.SetKey(Key(rest), true); break;
@@ -83,7 +93,7 @@ public static class Program
 				Console.WriteLine("unknown command: " + line);
 				return;
 		}
-		Engine.Step();
+		Step();
 	}
 
 	static KeyCode Key(string name) => (KeyCode)Enum.Parse(typeof(KeyCode), name, true);

@@ -38,7 +38,15 @@ namespace UnityEngine.UI
 		{
 			readonly List<UnityAction> listeners = new List<UnityAction>();
 			public void AddListener(UnityAction call) => listeners.Add(call);
-			public void Invoke() => listeners.ForEach(call => call());
+			/// <summary>Calls each listener; a listener's exception is logged, as the engine does.</summary>
+			public void Invoke()
+			{
+				foreach (UnityAction call in listeners)
+				{
+					try { call(); }
+					catch (Exception e) { Debug.Log(e.GetType().Name + ": " + e.Message); }
+				}
+			}
 		}
 	}
 }
