@@ -21,13 +21,12 @@ public static class Program
 		Engine.AddScene("level1", Scenes.Level);
 		Engine.AddScene("levelfree", Scenes.Level);
 		Application.LoadLevel("TigerSelection");
-		Engine.Step();
 		string line;
 		while ((line = Console.ReadLine()) != null) Execute(line.Trim());
 		if (frames == 0) Step();
 	}
 
-	/// <summary>One frame; saved ints and the seed given before the first one are there when the scene starts.</summary>
+	/// <summary>One frame; the first loads TigerSelection, so saved ints and the seed given before it are there when the scene starts.</summary>
 	static void Step()
 	{
 		frames++;

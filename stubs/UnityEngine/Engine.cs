@@ -62,12 +62,7 @@ namespace UnityEngine
 			Time.deltaTime = Time.timeScale / 60f;
 			now += Time.deltaTime;
 			realTime += 1 / 60.0;
-			foreach (MonoBehaviour script in Scripts())
-				if (Live(script) && !script.started)
-				{
-					script.started = true;
-					Call(script, "Start");
-				}
+			StartAll();
 			if (Time.timeScale > 0) Each("FixedUpdate");
 			Physics.Step();
 			Each("Update");
@@ -96,6 +91,18 @@ namespace UnityEngine
 			scenes[sceneIndex].Value();
 			loading = false;
 			foreach (MonoBehaviour script in Scripts()) Awake(script);
+			StartAll();
+		}
+
+		/// <summary>Start, once, for each live script that has not had it; a new scene's scripts get it as it loads.</summary>
+		static void StartAll()
+		{
+			foreach (MonoBehaviour script in Scripts())
+				if (Live(script) && !script.started)
+				{
+					script.started = true;
+					Call(script, "Start");
+				}
 		}
 
 		static void Remove(GameObject g)

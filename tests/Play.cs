@@ -1,0 +1,32 @@
+using System.Diagnostics;
+using System.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Runs the example as a player would, in a process of its own, and reads what it prints.</summary>
+static class Play
+{
+	public static string Run(params string[] lines) => RunWith("", lines);
+
+	public static string RunWith(string arguments, params string[] lines)
+	{
+		ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + typeof(Program).Assembly.Location + "\" " + arguments)
+		{
+			RedirectStandardInput = true,
+			RedirectStandardOutput = true,
+		};
+		using Process process = Process.Start(start);
+		process.StandardInput.Write(string.Join("\n", lines) + "\n");
+		process.StandardInput.Close();
+		string output = process.StandardOutput.ReadToEnd();
+		process.WaitForExit();
+		return output;
+	}
+
+	/// <summary>The commands that reach the level as animal 1, with the tutorial already done.</summary>
+	public static readonly string[] Level = { "pref helpdone 1", "click play", "up Select" };
+
+	/// <summary>The last line that starts with the text, e.g. the last "show NAME" of that object.</summary>
+	public static string Last(string output, string start) => output.Split('\n').Last(l => l.StartsWith(start)).Trim();
+}
