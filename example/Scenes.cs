@@ -231,7 +231,7 @@ public static class Scenes
 		logic.dummylion = dummylion;
 		logic.endlevel = Make("endlevel", canvas);
 		logic.maincamera = mainCamera;
-		logic.love = Make("love", canvas);
+		logic.love = Make("love", canvas, false);
 		logic.kid = logic.smallkid = small;
 		logic.time = Label("time", canvas);
 		logic.level = Label("level", canvas);
@@ -251,17 +251,17 @@ public static class Scenes
 		logic.three = Make("three", canvas);
 		logic.two = Make("two", canvas);
 		logic.one = Make("one", canvas);
-		logic.loading2 = Make("loading2", canvas);
+		logic.loading2 = Make("loading2", canvas, false);
 		logic.speedbtn = speedbtn;
 		logic.jumpbtn = jumpbtn;
-		logic.breakimage = Make("breakimage", canvas);
+		logic.breakimage = Make("breakimage", canvas, false);
 		logic.pauseobj = pause;
 		logic.sun = sunObject;
 		logic.moon = moon;
 		logic.moon2 = moon2;
 		logic.Source = lion;
-		logic.loadingalas = Make("loadingalas", canvas);
-		logic.loadingjoy = Make("loadingjoy", canvas);
+		logic.loadingalas = Make("loadingalas", canvas, false);
+		logic.loadingjoy = Make("loadingjoy", canvas, false);
 
 		jumper.JumpButton = jumpbtn;
 		jumper.eatbtn = eatbtn;

@@ -331,11 +331,11 @@ public class gameLogic : MonoBehaviour {
 			kid.SetActive (true);
 			GameObject.Find("small/Wolf_mshLP").transform.GetComponent<Renderer> ().material.mainTexture = (Texture)Resources.Load ("wolfTex_04");
 		}
-		if(whitewolf==1 && StaticVariables.TigerID==2){
+		if(brownwolf==1 && StaticVariables.TigerID==2){
 			kid.SetActive (true);
 			GameObject.Find("small/Wolf_mshLP").transform.GetComponent<Renderer> ().material.mainTexture = (Texture)Resources.Load ("wolfTex_01");
 		}
-		if(brownwolf==1 && StaticVariables.TigerID==3){
+		if(whitewolf==1 && StaticVariables.TigerID==3){
 			kid.SetActive (true);
 			GameObject.Find("small/Wolf_mshLP").transform.GetComponent<Renderer> ().material.mainTexture = (Texture)Resources.Load ("wolfTex_02");
 		}

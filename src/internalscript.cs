@@ -58,8 +58,7 @@ public class internalscript : MonoBehaviour {
 	IEnumerator fallforeat()
 	{
 		yield return new WaitForSeconds(GameObject.Find("ArabianHorse").GetComponent<Animation>()["Death"].length);
-		// This rotates the object that holds this script, not ArabianHorse.
-		gameObject.transform.rotation=Quaternion.Euler(0,0,90);
+		GameObject.Find("ArabianHorse").transform.rotation=Quaternion.Euler(0,0,90);
 		GameObject.Find("ArabianHorse").GetComponent<horsemain>().failed.SetActive(true);
 	}
 

@@ -259,9 +259,7 @@ public class joystickmouse : MonoBehaviour
 			
 			speed=5;
 			player.GetComponent<Animation>().Stop();
-			// Plays "Jump" but waits on the length of "Jump Low", so the flags are cleared after
-			// that clip's duration.
-			player.GetComponent<Animation>().Play("Jump");
+			player.GetComponent<Animation>().Play("Jump Low");
 			StartCoroutine(OnJumpAnimEnd_coRoutine());
 			player.transform.GetComponent<CharacterMotor>().inputJump = true;
 

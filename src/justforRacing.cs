@@ -148,14 +148,13 @@ public class justforRacing : MonoBehaviour {
 
 
     /// <summary>
-    /// Confirm handler: checks health of at least 50, then subtracts 100. For example 60 becomes
-    /// -40, which is stored as is.
+    /// Confirm handler: needs at least 100 health and costs 100, for example 120 becomes 20.
     /// </summary>
     public void racecancle()
     {
         Debug.Log("in race cancel");
         level1 = PlayerPrefs.GetInt("health_level");
-        if (level1 >= 50)
+        if (level1 >= 100)
         {
             if (StaticVariables.TigerID == 1)
             {
