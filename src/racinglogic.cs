@@ -52,8 +52,8 @@ public class racinglogic : MonoBehaviour
 	}
 	void Update ()
 	{
-		// Runs every frame for every racer, so loc2 overrides the loc facing set for horse_021.
-		transform.LookAt(loc2);
+		// Runs every frame; horse_021 faces loc and every other racer loc2, as in Start.
+		transform.LookAt(gameObject.name=="horse_021" ? loc : loc2);
 
 		// When the player's race is over, the racer goes back to its start pose and checkpoint
 		// counting restarts at 0.
