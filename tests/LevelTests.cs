@@ -171,6 +171,17 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void J14_TheTouchStickWalksWithAFingerAndTheMouseSticksWithTheMouse()
+	{
+		string output = Play.RunWith("--stick joystick", Play.Level.With(Play.Ahead, "frames 59", "show ArabianHorse", "lift 1", "frames 1", "show ArabianHorse"));
+		Assert.Contains("pos=(500.00, 89.43, -648.50) rot=(0.00, 0.00, 0.00) clip=Walk", output);
+		Assert.Contains("clip=Idled", Play.Last(output, "ArabianHorse"));
+		output = Play.RunWith("--stick joystickmouseKid", Play.Level.With("mouse down 120 144", "mouse move 160 144", "frames 59", "show ArabianHorse", "mouse up", "show ArabianHorse"));
+		Assert.Contains("rot=(0.00, 90.00, 0.00) clip=Run", output);
+		Assert.Contains("clip=Idled", Play.Last(output, "ArabianHorse"));
+	}
+
+	[Fact]
 	public void J14_TheRunButtonRunsAndDrainsEnergyWhichStopsTheRunAtZero()
 	{
 		string output = Play.Run(Play.Level.With("down speedbtn", Play.Ahead, "frames 59", "show ArabianHorse", "lift 1", "wait 54", "show Energy", "wait 2", "show Energy"));
