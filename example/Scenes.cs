@@ -162,11 +162,11 @@ public static class Scenes
 		Clips(opplayer, "Trot", "Idled", "Walk");
 
 		// The AI racers, their checkpoints, a hurdle on their way and the finish.
-		GameObject mark = Zone("checkpoint", "end", 350, 91.65f, -283.4f, 3, 4, 3);
+		GameObject mark = Zone("checkpoint", "end", 505, 91.65f, -600, 3, 4, 3);
 		GameObject mark2 = Zone("checkpoint2", "end", 356.3f, 91.65f, -283.4f, 3, 4, 3);
-		Racer("horse_021", 350, mark, mark2);
-		Racer("horse_022 (1)", 356.3f, mark, mark2);
-		Hurdle("racehurdle", 350, 91.65f, -310);
+		Racer("horse_021", 505, mark, mark2);
+		Racer("horse_022 (1)", 510, mark, mark2);
+		Hurdle("racehurdle", 505, 91.65f, -625);
 		Zone("raceend2", "raceend2", 300, 91.65f, -485, 2, 4, 12);
 
 		// The deer and the points it flees to.
@@ -314,7 +314,7 @@ public static class Scenes
 
 	static void Racer(string name, float x, GameObject mark, GameObject mark2)
 	{
-		GameObject horse = At(name, x, 91.65f, -330);
+		GameObject horse = At(name, x, 91.65f, -640);
 		horse.AddComponent<CharacterController>();
 		horse.AddComponent<CharacterMotorC>();
 		Clips(horse, "Trot", "Idlle", "Jump", "Gallop");

@@ -56,7 +56,7 @@ public class LevelTests
 	public void J9_TheQuestRollFollowsTheSeed(int seed, string value)
 	{
 		string output = Play.Run(Play.Level.With("seed " + seed, "wait 20.1"));
-		Assert.Contains("time 14".Length > 0 ? "\n" + value + "\n" : "", output.Substring(output.IndexOf("scene level1")));
+		Assert.Contains("\n" + value + "\n", output.Substring(output.IndexOf("scene level1")));
 	}
 
 	[Fact]

@@ -38,16 +38,16 @@ public class PartsTests
 	[Fact]
 	public void J20_TheRacerRunsItsCheckpointsInOrderJumpsTheHurdleAndFinishes()
 	{
-		string output = Play.Run(Play.Level.With("wait 1.5", "show horse_021", "wait 5", "show checkpoint", "wait 12", "show checkpoint", "wait 20", "show checkpoint",
-			"wait 12", "show horse_021", "show horse_022 (1)"));
+		string output = Play.Run(Play.Level.With("wait 1", "show horse_021", "wait 5", "show checkpoint", "wait 42", "show checkpoint", "wait 20", "show checkpoint",
+			"wait 10", "show horse_021", "show horse_022 (1)"));
 		Assert.Contains("clip=Jump", output);
 		string[] marks = Array.FindAll(output.Split('\n'), l => l.StartsWith("checkpoint"));
 		Assert.Contains("pos=(236.50, 91.65, -283.40)", marks[0]);
 		Assert.Contains("pos=(226.80, 91.65, -480.00)", marks[1]);
 		Assert.Contains("pos=(354.12, 91.65, -489.00)", marks[2]);
-		Assert.Contains("horse_021 active=True pos=(298.65, 91.65, -484.39)", output);
+		Assert.Contains("horse_021 active=True pos=(298.64, 91.65, -484.40)", output);
 		Assert.Contains("clip=Idlle", Play.Last(output, "horse_021"));
-		Assert.Contains("pos=(356.30, 91.65, -330.00) rot=(0.00, 0.00, 0.00) clip=none", Play.Last(output, "horse_022 (1)"));
+		Assert.Contains("pos=(510.00, 91.65, -640.00) rot=(0.00, 0.00, 0.00) clip=none", Play.Last(output, "horse_022 (1)"));
 	}
 
 	[Fact]

@@ -18,11 +18,10 @@ public class SelectionTests
 	[Fact]
 	public void J1_TheAdsAreSetUpOnlyOnTheFirstVisit()
 	{
-		string output = Play.Run("click play", "up MainMenu", "up Select", "frames 1");
-		Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "ad init"));
-		output = Play.Run(Play.Level[0], Play.Level[1], Play.Level[2], "click pausebtn", "click mainmenu", "frames 2");
+		string output = Play.Run(Play.Level[0], Play.Level[1], Play.Level[2], "click pausebtn", "click mainmenu", "frames 2");
 		Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(output, "scene TigerSelection").Count);
 		Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "ad config"));
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "ad init"));
 	}
 
 	[Fact]

@@ -23,8 +23,6 @@ namespace UnityEngine
 		/// <summary>Registers a scene under the next build index; build creates its objects.</summary>
 		public static void AddScene(string name, Action build) => scenes.Add(new KeyValuePair<string, Action>(name, build));
 
-		public static IEnumerable<GameObject> Objects => objects;
-
 		internal static string sceneName => sceneIndex < 0 ? "" : scenes[sceneIndex].Key;
 
 		internal static void Load(int index)
@@ -221,7 +219,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1;
-		public static float time => (float)Engine.now;
 	}
 
 	public static class Debug
