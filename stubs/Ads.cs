@@ -21,7 +21,7 @@ namespace SelteMex
 
 	public static class AdNetworkID_Android
 	{
-		public const string PACKAGE_NAME = "com.examplestudio.wildlifewolfsimulator";
+		public static string PACKAGE_NAME;
 	}
 
 	public static class MelrovikAds
@@ -30,6 +30,7 @@ namespace SelteMex
 
 		public static void setConfig(bool testMode, string package, string appName, string version, NetworkHandler handler)
 		{
+			AdNetworkID_Android.PACKAGE_NAME = package;
 			Console.WriteLine("ad config " + package);
 			handler.Request(package);
 		}

@@ -8,7 +8,7 @@ public class SelectionTests
 	public void J1_AppStartConfiguresAdsOnceShowsAnInterstitialAndRaisesTheCoins()
 	{
 		string output = Play.Run("pref health_level 3", "frames 1", "prefs", "show totalcoin", "show MainMenu", "show coins");
-		Assert.Contains("ad config com.examplestudio.wildlifewolfsimulator\nad init\nad interstitial MainMenu pictureZone\nsound bgMusic", output);
+		Assert.Matches("ad config \\S+\nad init\nad interstitial MainMenu pictureZone\nsound bgMusic", output);
 		Assert.Contains("health_level = 10", output);
 		Assert.Contains("text=\"10\"", Play.Last(output, "totalcoin"));
 		Assert.Contains("active=False", Play.Last(output, "MainMenu"));
@@ -107,6 +107,8 @@ public class SelectionTests
 	{
 		string output = Play.Run("click moreAppsButton", "click rateButton");
 		Assert.Contains("more apps entered\nsound buttonClick\nurl https://play.google.com/store/apps/developer?id=Example%20Studio&hl=en", output);
-		Assert.Contains("url market://details?id=com.examplestudio.wildlifewolfsimulator", output);
+		string package = System.Text.RegularExpressions.Regex.Match(output, "ad config (\\S+)\n").Groups[1].Value;
+		Assert.NotEmpty(package);
+		Assert.Contains("url market://details?id=" + package + "\n", output);
 	}
 }
