@@ -105,7 +105,6 @@ public class DeerBahaviour : MonoBehaviour {
 
            
         
-                isNavMesh = true;
               
                 isDeerDeath = true;
 
@@ -133,6 +132,7 @@ public class DeerBahaviour : MonoBehaviour {
         {
             // Slow motion for the kill; timeScale is global and affects every object until reset.
             Time.timeScale = 0.3f;
+            isNavMesh = true;
             gameObject.GetComponent<NavMeshAgent>().enabled = false;
             
             

@@ -170,15 +170,14 @@ public class SelectionClickListeners : PELDERIXNetworkHandlerDelegate
 					MelrovikAds.getInterestitial("MainMenu", "pictureZone");
 				}
 			}
-			// Animal 1 also lands in both else branches below, so help is set active after its own
-			// branch has run.
+			// A locked animal 2 or 3 shows help.
 			if (StaticVariables.TigerID == 2 && whitehorse == 2)
 			{
 				Application.LoadLevel ("level1");
 				MelrovikAds.getInterestitial("MainMenu", "pictureZone");
 				
 
-			} else 
+			} else if (StaticVariables.TigerID == 2)
  			{
 				help.SetActive (true);
 			}
@@ -190,7 +189,7 @@ public class SelectionClickListeners : PELDERIXNetworkHandlerDelegate
 				Application.LoadLevel ("level1");
 				MelrovikAds.getInterestitial("MainMenu", "pictureZone");
 			}
-			else
+			else if (StaticVariables.TigerID == 3)
 			{
 				help.SetActive (true);
 			}

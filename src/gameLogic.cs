@@ -107,7 +107,7 @@ public class gameLogic : MonoBehaviour {
 			moon2.SetActive (false);
 			sun.SetActive (false);
 		}
-		if (timer > 21) {
+		else if (timer > 21) {
 			moon2.SetActive (true);
 			moon.SetActive (false);
 			sun.SetActive (false);

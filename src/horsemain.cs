@@ -430,9 +430,11 @@ public class horsemain : MonoBehaviour {
 	/// </summary>
 	IEnumerator coinhide()
 	{
-		coincheck.SetActive (false);
+		// Kept for this coroutine, since the next coin collected overwrites coincheck.
+		GameObject coin = coincheck;
+		coin.SetActive (false);
 		yield return new WaitForSeconds (2.0f);
-		coincheck.SetActive (true);
+		coin.SetActive (true);
 	}
 
 	void resumeSim()

@@ -56,6 +56,14 @@ public class joystick : MonoBehaviour
 			
 		}
 		void FixedUpdate (){
+			// The held finger is followed by its id, since its index shifts when an earlier finger
+			// lifts; once it is gone, touchToWatch stays -1 and the stick is released below.
+			if (isJoyStickTouched) {
+				touchToWatch = -1;
+				for(int i=0;i<Input.touchCount;i++){
+					if (Input.GetTouch(i).fingerId == fingerId) touchToWatch = i;
+				}
+			}
 			// Picks the first touch whose position hits the GUITexture; without one, the stick
 			// stays untouched.
 			if (Input.touchCount > 0 && !isJoyStickTouched){
@@ -65,11 +73,12 @@ public class joystick : MonoBehaviour
 						if (GetComponent<GUITexture>().HitTest(Input.GetTouch(i).position)){
 							isJoyStickTouched=true;
 							touchToWatch =i;
+							fingerId = Input.GetTouch(i).fingerId;
 							break;
 						}
 					}
 				}
-				}else if (Input.touchCount == 0 && isJoyStickTouched) {
+				}else if (touchToWatch == -1 && isJoyStickTouched) {
 					isJoyStickTouched = false;
 					joyTrans.position = joystickOrigionalpos;
 					touchToWatch = -1;
@@ -83,7 +92,7 @@ public class joystick : MonoBehaviour
 				if (isJoyStickTouched && Input.touchCount > 0) {
 					// Dividing by 1 makes this the full screen width, so the else branch only runs
 					// for a touch at or beyond the right edge.
-					if (Input.GetTouch(0).position.x < Screen.width / 1) {
+					if (Input.GetTouch(touchToWatch).position.x < Screen.width / 1) {
 						joyTrans.position = moveJoyStick();
 						moveHorseWithRotation();
 					} else {
@@ -138,9 +147,9 @@ public class joystick : MonoBehaviour
 			
 				StaticVariables.isHorseAnimatingJumporRearUp =true;
 				
-				// Runs every FixedUpdate while isJump stays true, which restarts the jump
-				// coroutine each step until the first one clears isJump.
-				JumpButtonClickListener();
+				// Starts one jump; inputJump stays set until its coroutine clears it with isJump.
+				if (!player.transform.GetComponent<CharacterMotor>().inputJump)
+					JumpButtonClickListener();
 			
 			}
 			else if (distanceSpeed < 0.03||isMovingBackWard==true)

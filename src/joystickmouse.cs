@@ -171,9 +171,12 @@ public class joystickmouse : MonoBehaviour
 			
 				
 				
+				// Starts one jump, with its sound; inputJump stays set until its coroutine clears
+				// it with isJump.
+				if (!player.transform.GetComponent<CharacterMotor>().inputJump) {
 				JumpButtonClickListener();
-			    // Plays the jump sound every frame while isJump stays set.
 			    mAudioScript.playMusic(4);			
+				}
 
 			}
 			

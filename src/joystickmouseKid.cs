@@ -140,8 +140,11 @@ public class joystickmouseKid : MonoBehaviour
 			mAudioScript.playMusic(7);			
 			runWalkAnim(1);
 		} else if (player.GetComponent<horsemain>().isJump) {
-			JumpButtonClickListener();
-			mAudioScript.playMusic(4);			
+			// One jump and sound at a time; inputJump stays set until its coroutine ends.
+			if (!player.transform.GetComponent<CharacterMotor>().inputJump) {
+				JumpButtonClickListener();
+				mAudioScript.playMusic(4);			
+			}
 		} else if (distanceSpeed < 0.03||isMovingBackWard==true) {
 			speed = -0.5f;
 			print("coming back");

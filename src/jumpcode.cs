@@ -153,8 +153,8 @@ void Update()
 			}
 	}
 	
-	// Reads eatbtn without a null check, unlike Start.
-	if(check==true || (eatbtn.activeSelf==false))
+	// Without an eat button, as Start allows, only check empties the bar.
+	if(check==true || (eatbtn != null && eatbtn.activeSelf==false))
 	{
 		 // Both branches empty the bar.
 		 if(slider.value>=1)

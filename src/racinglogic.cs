@@ -27,12 +27,14 @@ public class racinglogic : MonoBehaviour
 
 	Vector3 orignalPosition;
 	Vector3 orignalRotation;
+	Vector3 orignalCheckPoint;
 
 	void Start()
 	{
 		mHurdle=transform;
 		orignalPosition=mHurdle.position;
 		orignalRotation=mHurdle.eulerAngles;
+		orignalCheckPoint=checkPointOnj.transform.position;
 
 		// Disables the racer on the object named "horse_022 (1)"; Find throws if that object is
 		// absent.
@@ -61,6 +63,7 @@ public class racinglogic : MonoBehaviour
 		{
 			mHurdle.position=orignalPosition;
 			mHurdle.eulerAngles=orignalRotation;
+		checkPointOnj.transform.position=orignalCheckPoint;
 		checkPointOnj2.transform.position=new Vector3(356.3f,91.65f,-283.4f);
 		checkpoint=0;
 		}
@@ -83,11 +86,11 @@ public class racinglogic : MonoBehaviour
 
 		}
 		RaycastHit hit ;   
-			// Looks 8 units ahead; while a hurdle stays in range a new jump coroutine starts on
-			// each frame.
+			// Looks 8 units ahead; a hurdle in range starts a jump unless one is running, which
+			// keeps the motor off until it ends.
 			if(Physics.Raycast(transform.position,transform.forward,out hit , 8f))
 			{
-				if (hit.collider.gameObject.tag == "Hurdle") 
+				if (hit.collider.gameObject.tag == "Hurdle" && cmotor.enabled) 
 				{
 					Debug.DrawLine(transform.position,hit.point);
 					cmotor.enabled=false;

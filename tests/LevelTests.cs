@@ -1,5 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 /// <summary>The level: jobs J8–J18 and the rules they rest on.</summary>
@@ -11,16 +12,17 @@ public class LevelTests
 	public void J8_TheLevelStartsWithTheAnimalsSkinItsCubTheCoinsTheHudAndTheSunOrMoon()
 	{
 		string output = Play.Run("pref helpdone 1", "pref health_level 4", "pref whitehorseselection 2", "pref brownwolfSex 1", "click play", "up ArrowForward",
-			"up Select", "frames 1", "show WolfLP/Wolf_mshLP", "show small", "show small/Wolf_mshLP", "show level", "show time", "show Canvas", "show sun", "show moon2");
+			"up Select", "frames 1", "show WolfLP/Wolf_mshLP", "show small", "show small/Wolf_mshLP", "show level", "show time", "show Canvas", "show sun", "show moon", "show moon2");
 		Assert.Contains("texture=wolfTex_01", Play.Last(output, "WolfLP/Wolf_mshLP"));
 		Assert.Contains("small active=True", output);
 		Assert.Contains("texture=wolfTex_01", Play.Last(output, "small/Wolf_mshLP"));
 		Assert.Contains("text=\"10\"", Play.Last(output, "level"));
 		Assert.Contains("text=\"0 : 19\"", Play.Last(output, "time"));
 		Assert.Contains("Canvas active=True", output);
-		bool night = DateTime.Now.Hour > 21;
-		Assert.Contains("active=" + !night, Play.Last(output, "sun"));
-		Assert.Contains("active=" + night, Play.Last(output, "moon2"));
+		int hour = DateTime.Now.Hour;
+		Assert.Contains("active=" + (hour <= 6), Play.Last(output, "sun"));
+		Assert.Contains("active=" + (hour > 6 && hour <= 21), Play.Last(output, "moon "));
+		Assert.Contains("active=" + (hour > 21), Play.Last(output, "moon2"));
 	}
 
 	[Fact]
@@ -176,9 +178,23 @@ public class LevelTests
 		string output = Play.RunWith("--stick joystick", Play.Level.With(Play.Ahead, "frames 59", "show ArabianHorse", "lift 1", "frames 1", "show ArabianHorse"));
 		Assert.Contains("pos=(500.00, 89.43, -648.50) rot=(0.00, 0.00, 0.00) clip=Walk", output);
 		Assert.Contains("clip=Idled", Play.Last(output, "ArabianHorse"));
-		output = Play.RunWith("--stick joystickmouseKid", Play.Level.With("mouse down 120 144", "mouse move 160 144", "frames 59", "show ArabianHorse", "mouse up", "show ArabianHorse"));
+		output = Play.RunWith("--stick joystickmouseKid", Play.Level.With("mouse down 120 144", "mouse move 160 144", "frames 59", "show ArabianHorse", "key A", "frames 30", "mouse up", "show ArabianHorse"));
 		Assert.Contains("rot=(0.00, 90.00, 0.00) clip=Run", output);
 		Assert.Contains("clip=Idled", Play.Last(output, "ArabianHorse"));
+		Assert.Equal(1, Count(output, "sound lookAroundClip"));
+	}
+
+	[Fact]
+	public void J14_TheTouchStickFollowsItsFingerAmongOthersAndJumpsOnceAtATime()
+	{
+		string output = Play.RunWith("--stick joystick", Play.Level.With("touch 2 600 300", Play.Ahead, "frames 10", "lift 2", "frames 30", "show ArabianHorse",
+			"wait 1", "key A", "wait 1.3", "key A", "frames 20", "show ArabianHorse", "touch 2 600 300", "lift 1", "frames 2", "show ArabianHorse", "frames 30", "show ArabianHorse"));
+		string[] horse = Array.FindAll(output.Split('\n'), l => l.StartsWith("ArabianHorse"));
+		Assert.DoesNotContain("Exception", output);
+		Assert.Contains("pos=(500.00, 89.43, -648.95) rot=(0.00, 0.00, 0.00) clip=Walk", horse[0]);
+		Assert.Contains("clip=Jump Low", horse[1]);
+		Assert.Contains("clip=Idled", horse[2]);
+		Assert.Equal(horse[2], horse[3]);
 	}
 
 	[Fact]
@@ -206,6 +222,10 @@ public class LevelTests
 		string output = Play.Run(Play.Level.With("up jumpbtn", "show ArabianHorse", "wait 1", "key Space", "show ArabianHorse", "wait 1", "hold A", Play.Ahead, "frames 3", "show ArabianHorse"));
 		Assert.Contains("jump clicked\nsound lookAroundClip", output);
 		Assert.Equal(3, Count(output, "clip=Jump Low"));
+		Assert.Equal(3, Count(output, "sound lookAroundClip"));
+		InProcess.Level();
+		GameObject.Find("code").GetComponent<jumpcode>().eatbtn = null;
+		Assert.DoesNotContain("Exception", InProcess.Capture(() => InProcess.Frames(2)));
 	}
 
 	[Fact]
@@ -218,6 +238,27 @@ public class LevelTests
 		Assert.Contains("active=True", coin[2]);
 		Assert.NotEqual(coin[0].Split("rot=")[1], coin[2].Split("rot=")[1]);
 		Assert.Contains("canvs active=True", output);
+	}
+
+	[Fact]
+	public void J15_TwoCoinsTakenWithinTwoSecondsBothComeBack()
+	{
+		foreach (bool runCollider in new[] { true, false })
+		{
+			InProcess.Level();
+			GameObject.Find("runcollider").SetActive(runCollider);
+			GameObject first = GameObject.Find("coincollection");
+			GameObject second = InProcess.Box("coin2", "coincollection", first.transform.position + new Vector3(0, 0, 2), new Vector3(1.5f, 2, 1.5f));
+			second.GetComponent<BoxCollider>().isTrigger = true;
+			GameObject.Find("speedbtn").SendMessage("OnMouseDown");
+			Input.SetTouch(1, new Vector2(120, 168), TouchPhase.Began);
+			InProcess.Frames(90);
+			Assert.False(first.activeSelf || second.activeSelf);
+			Input.SetTouch(1, new Vector2(120, 168), TouchPhase.Ended);
+			GameObject.Find("speedbtn").SendMessage("OnMouseUp");
+			InProcess.Frames(180);
+			Assert.True(first.activeSelf && second.activeSelf);
+		}
 	}
 
 	[Theory]

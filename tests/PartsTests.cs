@@ -36,6 +36,22 @@ public class PartsTests
 	}
 
 	[Fact]
+	public void J19_AfterATouchTooFarForTheKillTheDeerStillFleesAgain()
+	{
+		InProcess.Level();
+		GameObject deer = GameObject.Find("deer");
+		Transform player = GameObject.Find("ArabianHorse").transform;
+		deer.GetComponent<BoxCollider>().size = new Vector3(24, 2, 24);
+		player.position = deer.transform.position - new Vector3(0, 0, 10);
+		InProcess.Frames(300);
+		player.position = deer.transform.position - new Vector3(0, 0, 10);
+		Vector3 stopped = deer.transform.position;
+		InProcess.Frames(30);
+		Assert.Equal("run", deer.GetComponent<Animation>().playing);
+		Assert.NotEqual(stopped, deer.transform.position);
+	}
+
+	[Fact]
 	public void J20_TheRacerRunsItsCheckpointsInOrderJumpsTheHurdleAndFinishes()
 	{
 		string output = Play.Run(Play.Level.With("wait 1", "show horse_021", "wait 5", "show checkpoint", "wait 42", "show checkpoint", "wait 20", "show checkpoint",
@@ -48,13 +64,25 @@ public class PartsTests
 		Assert.Contains("horse_021 active=True pos=(298.64, 91.65, -484.40)", output);
 		Assert.Contains("clip=Idlle", Play.Last(output, "horse_021"));
 		Assert.Contains("pos=(510.00, 91.65, -640.00) rot=(0.00, 0.00, 0.00) clip=none", Play.Last(output, "horse_022 (1)"));
+		InProcess.Level();
+		InProcess.Box("racehurdle2", "Hurdle", GameObject.Find("racehurdle").transform.position + new Vector3(0, 0, 9), new Vector3(6, 2, 1));
+		InProcess.Frames(120);
+		Assert.Equal("Jump", GameObject.Find("horse_021").GetComponent<Animation>().playing);
+	}
+
+	[Fact]
+	public void J20_TheRacersStartOverWithTheirFirstCheckpointAfterBreeding()
+	{
+		string output = Play.Run(Play.Level.With("pref health_level 120").With(Play.ToFemale).With("click raceokbtn", "wait 12", "show checkpoint", "wait 6", "show checkpoint"));
+		Assert.Contains("pos=(236.50, 91.65, -283.40)", output);
+		Assert.Contains("pos=(505.00, 91.65, -600.00)", Play.Last(output, "checkpoint"));
 	}
 
 	[Fact]
 	public void J21_SunOrbitGravityIntroCameraAndTheCubMirroringItsParent()
 	{
 		string output = Play.Run(new[] { "pref blackwolfSex 1", "seed 4" }.With(Play.Level).With("show rock", "frames 6", "show rock", "show canvs", "show secondcam", Play.Ahead, "frames 130",
-			"show small", "lift 1", "frames 1", "show small", "show canvs", "show first", "show secondcam", "show camerastoper", "show rock", "wait 90", "show sun", "show moon2"));
+			"show small", "lift 1", "frames 1", "show small", "show canvs", "show first", "show secondcam", "show camerastoper", "show rock", "wait 90", "show sun", "show moon", "show moon2"));
 		string[] rock = Array.FindAll(output.Split('\n'), l => l.StartsWith("rock"));
 		Assert.Contains("pos=(520.00, 95.00, -630.00)", rock[0]);
 		Assert.Contains("pos=(520.00, 93.50, -630.00)", rock[1]);
@@ -69,6 +97,7 @@ public class PartsTests
 		Assert.Contains("clip=Walk", output.Substring(output.IndexOf("small active")));
 		Assert.Contains("clip=Idled", Play.Last(output, "small"));
 		if (DateTime.Now.Hour > 21) Assert.DoesNotContain("pos=(450.00, 140.00, -650.00)", Play.Last(output, "moon2"));
+		else if (DateTime.Now.Hour > 6) Assert.DoesNotContain("pos=(500.00, 140.00, -550.00)", Play.Last(output, "moon "));
 		else Assert.Contains("sun active=True pos=(0.00, -99", Play.Last(output, "sun"));
 	}
 
@@ -172,6 +201,16 @@ static class InProcess
 		registered = true;
 		Application.LoadLevel("level1");
 		Engine.Step();
+	}
+
+	/// <summary>A tagged box collider added to the loaded level.</summary>
+	public static GameObject Box(string name, string tag, Vector3 position, Vector3 size)
+	{
+		GameObject g = new GameObject(name);
+		g.tag = tag;
+		g.transform.position = position;
+		g.AddComponent<BoxCollider>().size = size;
+		return g;
 	}
 
 	public static void Frames(int count)

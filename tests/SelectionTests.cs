@@ -77,10 +77,11 @@ public class SelectionTests
 	[Fact]
 	public void J5_TheFirstTimeTheTutorialRunsFiveStepsThenTheLevel()
 	{
-		string[] steps = { "click play", "up Select", "show helpthings0", "show nextForhelp", "click nextForhelp", "click nextForhelp", "click nextForhelp", "click nextForhelp" };
+		string[] steps = { "click play", "up Select", "show helpthings0", "show nextForhelp", "show help", "click nextForhelp", "click nextForhelp", "click nextForhelp", "click nextForhelp" };
 		string output = Play.Run(steps.Concat(new[] { "show helpthings3", "show helpthings2", "prefs" }).ToArray());
 		Assert.Contains("helpthings0 active=True", output);
 		Assert.Contains("nextForhelp active=True", output);
+		Assert.Contains("active=False", Play.Last(output, "help "));
 		Assert.Contains("active=True", Play.Last(output, "helpthings3"));
 		Assert.Contains("active=False", Play.Last(output, "helpthings2"));
 		Assert.DoesNotContain("scene level1", output);
