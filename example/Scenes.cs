@@ -54,7 +54,7 @@ public static class Scenes
 	static Text Label(string name, GameObject parent) => Make(name, parent).AddComponent<Text>();
 
 	/// <summary>A trigger box, tagged for the scripts that test it.</summary>
-	static GameObject Zone(string name, string tag, float x, float y, float z, float width, float height, float depth)
+	public static GameObject Zone(string name, string tag, float x, float y, float z, float width, float height, float depth)
 	{
 		GameObject g = At(name, x, y, z);
 		g.tag = tag;

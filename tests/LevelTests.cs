@@ -248,8 +248,7 @@ public class LevelTests
 			InProcess.Level();
 			GameObject.Find("runcollider").SetActive(runCollider);
 			GameObject first = GameObject.Find("coincollection");
-			GameObject second = InProcess.Box("coin2", "coincollection", first.transform.position + new Vector3(0, 0, 2), new Vector3(1.5f, 2, 1.5f));
-			second.GetComponent<BoxCollider>().isTrigger = true;
+			GameObject second = Scenes.Zone("coin2", "coincollection", 500, 90.43f, -642, 1.5f, 2, 1.5f);
 			GameObject.Find("speedbtn").SendMessage("OnMouseDown");
 			Input.SetTouch(1, new Vector2(120, 168), TouchPhase.Began);
 			InProcess.Frames(90);

@@ -65,7 +65,7 @@ public class PartsTests
 		Assert.Contains("clip=Idlle", Play.Last(output, "horse_021"));
 		Assert.Contains("pos=(510.00, 91.65, -640.00) rot=(0.00, 0.00, 0.00) clip=none", Play.Last(output, "horse_022 (1)"));
 		InProcess.Level();
-		InProcess.Box("racehurdle2", "Hurdle", GameObject.Find("racehurdle").transform.position + new Vector3(0, 0, 9), new Vector3(6, 2, 1));
+		Scenes.Zone("racehurdle2", "Hurdle", 505, 91.65f, -616, 6, 2, 1);
 		InProcess.Frames(120);
 		Assert.Equal("Jump", GameObject.Find("horse_021").GetComponent<Animation>().playing);
 	}
@@ -201,16 +201,6 @@ static class InProcess
 		registered = true;
 		Application.LoadLevel("level1");
 		Engine.Step();
-	}
-
-	/// <summary>A tagged box collider added to the loaded level.</summary>
-	public static GameObject Box(string name, string tag, Vector3 position, Vector3 size)
-	{
-		GameObject g = new GameObject(name);
-		g.tag = tag;
-		g.transform.position = position;
-		g.AddComponent<BoxCollider>().size = size;
-		return g;
 	}
 
 	public static void Frames(int count)
