@@ -35,7 +35,6 @@ public class DeerBahaviour : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
     {
-        int level = PlayerPrefs.GetInt("health_level1");
         float Dist = Vector3.Distance(Source.transform.position, gameObject.transform.position);
 
         // Between 6 and 20 units the deer flees; within 6 the kill in death() takes over.

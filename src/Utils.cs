@@ -64,17 +64,15 @@ public class Utils
     public static void makeMultiresObject(Transform obj)
     {
         float objScaleX = obj.localScale.x; //localScale NOT localScaleX
-        float objScaleY = obj.localScale.y; //localScale NOT localScaleX
 
         // Multi-resolution for Scale X
-        float finalScaleX = (float)(objScaleX * 640 / 960 * Screen.width / Screen.height);
-        float finalScaleY = (float)(objScaleY * 960 / 640 * Screen.width / Screen.height);
+        float finalScaleX = objScaleX * 640 / 960 * Screen.width / Screen.height;
 
 
         obj.localScale = new Vector3(finalScaleX, obj.localScale.y, obj.localScale.z);  //localScale NOT localScaleX
 
 
-        float multiResObjPosX = (float)(obj.localPosition.x * 640 / 960 * Screen.width / Screen.height);
+        float multiResObjPosX = obj.localPosition.x * 640 / 960 * Screen.width / Screen.height;
 
         //Scalable Calculation
         obj.localPosition = new Vector3(multiResObjPosX, obj.localPosition.y, obj.localPosition.z);
@@ -84,23 +82,18 @@ public class Utils
 
     public static float getMultiObjectX(Transform obj) 
     {
-        float objScaleX = obj.localScale.x; //localScale NOT localScaleX
-        float finalScaleX = (float)(objScaleX * 640 / 960 * Screen.width / Screen.height);
-        return (float)finalScaleX;
+        return obj.localScale.x * 640 / 960 * Screen.width / Screen.height;
     }
 
     public static float getMultiObjectY(Transform obj)
     {
-        float objScaleY = obj.localScale.y; //localScale NOT localScaleX
         // Uses 960/640 instead, so scale 1 at 1920x1080 gives about 2.67.
-        float finalScaleY = (float)(objScaleY * 960 / 640 * Screen.width / Screen.height);
-        return (float)finalScaleY;
+        return obj.localScale.y * 960 / 640 * Screen.width / Screen.height;
     }
 
     public static float getMultiObjPosX(float x)
     {
-        float multiResObjPosX = (float)(x * 640 / 960 * Screen.width / Screen.height);
-        return multiResObjPosX;
+        return x * 640 / 960 * Screen.width / Screen.height;
     }
 
 

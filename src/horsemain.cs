@@ -118,7 +118,6 @@ public class horsemain : MonoBehaviour {
 		// state, so that clip must exist on the Animation component.
 		horsegollap = GetComponent<Animation>()["Run"];
 		horsegollap.speed=1.0f;
-		Rigidbody h=GetComponent<Rigidbody>();
 	}
 
 	public void EatButtonClickListener(GameObject Sender)
