@@ -42,9 +42,9 @@ public class GravityScript : MonoBehaviour
             {
                 // Hit height is start height minus hit distance, e.g. 12 - 7 = 5, while the ray
                 // points straight down.
-                float hitDist = raywhere.y - hit.distance;
+                float hitHeight = raywhere.y - hit.distance;
 
-            transform.position = new Vector3(transform.position.x, hitDist, transform.position.z);
+            transform.position = new Vector3(transform.position.x, hitHeight, transform.position.z);
             
                 if(hit.distance < range - 0.5){
                 }

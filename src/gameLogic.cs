@@ -664,9 +664,9 @@ public class gameLogic : MonoBehaviour {
 			// next frame, so one attack costs only one point.
 			StaticVariables.quest [1] = 0; // to initiate the again the lion run or eat
 		}
-		int sum = PlayerPrefs.GetInt ("health_level");
+		int savedLevel = PlayerPrefs.GetInt ("health_level");
 		PlayerPrefs.SetInt ("health_level",temp-1);
-		if (sum <= 0) {
+		if (savedLevel <= 0) {
 			PlayerPrefs.SetInt ("health_level",1);
 
 		}
@@ -740,18 +740,18 @@ public class gameLogic : MonoBehaviour {
 		}
 		blocker = true;
 		game_time = 40;
-		// Random.Range with int arguments excludes the upper bound, so var is 0 to 3. A roll of 2
+		// Random.Range with int arguments excludes the upper bound, so roll is 0 to 3. A roll of 2
 		// is turned into 1, giving value 0, 1, 1 or 3: water, lion chase twice as likely, or
 		// grass. Values 2 and 4 never come from here.
-		int var = Random.Range (0, 4);
-		if (var == 2) {
-			var = var - 1;
-			value = var;
+		int roll = Random.Range (0, 4);
+		if (roll == 2) {
+			roll = roll - 1;
+			value = roll;
 		} else {
-			value = var;
+			value = roll;
 		}
 		check = true;
-		Debug.Log (var);
+		Debug.Log (roll);
 	}
 	//For pause button
 	public void pausebtn()

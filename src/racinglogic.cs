@@ -23,7 +23,7 @@ public class racinglogic : MonoBehaviour
 	CharacterController controller;
 	CharacterMotorC cmotor;
   public  bool racedone=false;
-	Transform mHurdle;
+	Transform mRacer;
 
 	Vector3 orignalPosition;
 	Vector3 orignalRotation;
@@ -31,9 +31,9 @@ public class racinglogic : MonoBehaviour
 
 	void Start()
 	{
-		mHurdle=transform;
-		orignalPosition=mHurdle.position;
-		orignalRotation=mHurdle.eulerAngles;
+		mRacer=transform;
+		orignalPosition=mRacer.position;
+		orignalRotation=mRacer.eulerAngles;
 		orignalCheckPoint=checkPointOnj.transform.position;
 
 		// Disables the racer on the object named "horse_022 (1)"; Find throws if that object is
@@ -61,8 +61,8 @@ public class racinglogic : MonoBehaviour
 		// counting restarts at 0.
 		if (StaticVariables.ourracedone) 
 		{
-			mHurdle.position=orignalPosition;
-			mHurdle.eulerAngles=orignalRotation;
+			mRacer.position=orignalPosition;
+			mRacer.eulerAngles=orignalRotation;
 		checkPointOnj.transform.position=orignalCheckPoint;
 		checkPointOnj2.transform.position=new Vector3(356.3f,91.65f,-283.4f);
 		checkpoint=0;
@@ -94,13 +94,13 @@ public class racinglogic : MonoBehaviour
 				{
 					Debug.DrawLine(transform.position,hit.point);
 					cmotor.enabled=false;
-					StartCoroutine(MyMethod3());
+					StartCoroutine(jumpOverHurdle());
 				}
 			}
 			
 		}
 	
-	IEnumerator MyMethod3()
+	IEnumerator jumpOverHurdle()
 	{
 		
 		gameObject.GetComponent<Animation >().Play("Jump");
@@ -119,7 +119,7 @@ public class racinglogic : MonoBehaviour
 	{
 		if (other.tag == "end") 
 		{
-			StartCoroutine(MyMethodRunBack());
+			StartCoroutine(nextCheckpoint());
 
 		}
 		if(other.gameObject.tag =="raceend2")
@@ -138,7 +138,7 @@ public class racinglogic : MonoBehaviour
 	/// Each "end" trigger moves this racer's checkpoint object on to the next of three fixed track
 	/// positions; counts past 3 leave it where it was.
 	/// </summary>
-	IEnumerator MyMethodRunBack()
+	IEnumerator nextCheckpoint()
 	{	
 		checkpoint=checkpoint+1;
 		yield return new WaitForSeconds (0.005f);
